@@ -1,4 +1,5 @@
 using MelonLoader;
+[assembly: MelonInfo(typeof(PitOfGoblinUnlimitedTime.UnlimitedRoundTime), "Unlimited Round Time", "1.0.0", null)]
 
 namespace PitOfGoblinUnlimitedTime
 {
